@@ -116,6 +116,9 @@ namespace GalsaNex {
             }
         }
         private static LogService ls = new LogService();
+        static WS() {
+            ls.ClickSimpleCompleted += new ClickSimpleCompletedEventHandler(ls_WSErrorReportCompleted);
+        }
         private static void ls_WSErrorReportCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
             if (e.Error != null) {
                 ShellFolder.LogFileAppendException(e.Error, 3);
