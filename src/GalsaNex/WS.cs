@@ -103,7 +103,7 @@ namespace GalsaNex {
                 " WINDOWS VERSION : " + osVersion + Environment.NewLine +
                 " SP VERSION : " + osSPVersion + Environment.NewLine +
                 " .NET VERSION : " + frmVersion + Environment.NewLine +
-                " CULTURE INFO : " + deploymentInformation + Environment.NewLine +
+                " CULTURE INFO : " + culture + Environment.NewLine +
                 " TIMEZONE : " + timeZone + Environment.NewLine +
                 " LOCALE : " + culture + Environment.NewLine;
                 s = s + " INFORMATION : " + deploymentInformation;

@@ -31,6 +31,7 @@ namespace GalsaNex.Tests
                 Assert.Contains("FRIENDLY: 42", body);
                 Assert.Contains("MESSAGE: disk full", body);
                 Assert.Contains("INFORMATION : ", body);
+                Assert.Contains("CULTURE INFO : " + System.Globalization.CultureInfo.InstalledUICulture.EnglishName, body);
                 byte[] answer = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><ClickSimpleResponse xmlns=\"http://tempuri.org/\" /></soap:Body></soap:Envelope>");
                 context.Response.ContentType = "text/xml; charset=utf-8";
                 context.Response.ContentLength64 = answer.Length;
