@@ -12,23 +12,22 @@ namespace GalsaNex {
             this.InitializeComponent();
             this.button1.Text = Resources.Select;
             this.Text = Resources.SelectPhotoframe;
-            this.pmc2 = pmc;
+            this.models = pmc;
             // Tiles placed in the current row, from 0 to 3; a fifth tile wraps to a new row.
-            int num = 0;
+            int tilesInRow = 0;
             string producer = string.Empty;
             // Expects pmc grouped by Producer: a producer appearing again after another one gets a
             // second header.
             for (int i = 0; i < pmc.Length; i++) {
-                Label label;
                 if (producer != pmc[i].Producer) {
                     this.horizontal = 0;
                     // Start a new row only if the last one is partly filled. A row that has just
                     // wrapped already moved vertical on.
-                    if (num != 0) {
-                        num = 0;
+                    if (tilesInRow != 0) {
+                        tilesInRow = 0;
                         this.vertical += 130;
                     }
-                    label = new Label();
+                    Label label = new Label();
                     label.Text = pmc[i].Producer;
                     label.Top = this.vertical;
                     label.Left = 0;
@@ -38,17 +37,17 @@ namespace GalsaNex {
                     // The header takes 30 px. With one producer and five models the tiles sit at
                     // y=30, x=0/150/300/450, and the fifth at y=160, x=0.
                     this.vertical += 30;
-                    num = 0;
+                    tilesInRow = 0;
                 }
-                DeviceInfo diu = new DeviceInfo(pmc[i]);
-                diu.OnSelectComplete += new DeviceInfo.SelectCompleteDelegate(this.di_OnSelectComplete);
-                diu.Top = this.vertical;
-                diu.Left = this.horizontal;
-                this.panel1.Controls.Add(diu);
-                num++;
+                DeviceInfo di = new DeviceInfo(pmc[i]);
+                di.OnSelectComplete += new DeviceInfo.SelectCompleteDelegate(this.di_OnSelectComplete);
+                di.Top = this.vertical;
+                di.Left = this.horizontal;
+                this.panel1.Controls.Add(di);
+                tilesInRow++;
                 // Four tiles per row, 150 px apart, with rows 130 px apart.
-                if (num == 4) {
-                    num = 0;
+                if (tilesInRow == 4) {
+                    tilesInRow = 0;
                     this.vertical += 130;
                     this.horizontal = 0;
                 }
@@ -60,9 +59,9 @@ namespace GalsaNex {
         
         private void di_OnSelectComplete(int id) {
             this.id_selected = id;
-            foreach (var pmc in this.pmc2) {
-                if (pmc.Id == id) {
-                    this.label1.Text = Resources.SelectedPhotoframe + pmc.Producer + " " + pmc.Model;
+            foreach (var pm in this.models) {
+                if (pm.Id == id) {
+                    this.label1.Text = Resources.SelectedPhotoframe + pm.Producer + " " + pm.Model;
                 }
             }
             // Unchecks every other tile so at most one stays checked.
@@ -156,6 +155,6 @@ namespace GalsaNex {
         private int horizontal = 0;
         private int vertical = 0;
         private int id_selected = 0;
-        private PhotoframeModel[] pmc2;
+        private PhotoframeModel[] models;
     }
 }
