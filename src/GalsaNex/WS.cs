@@ -28,7 +28,7 @@ namespace GalsaNex {
                 string osVersion = string.Empty;
                 string osSPVersion = string.Empty;
 
-                string frmVersion = string.Empty;
+                string frameworkVersion = string.Empty;
 
                 string timeZone = string.Empty;
                 string culture = string.Empty;
@@ -75,10 +75,10 @@ namespace GalsaNex {
                 #endregion
                 #region FrwPoint
                 try {
-                    frmVersion = System.Environment.Version.ToString();
+                    frameworkVersion = System.Environment.Version.ToString();
                 }
                 catch {
-                    frmVersion = "unknown";
+                    frameworkVersion = "unknown";
                 }
                 #endregion
                 #region Locale
@@ -102,7 +102,7 @@ namespace GalsaNex {
                 " VERSION : " + appVersion + Environment.NewLine +
                 " WINDOWS VERSION : " + osVersion + Environment.NewLine +
                 " SP VERSION : " + osSPVersion + Environment.NewLine +
-                " .NET VERSION : " + frmVersion + Environment.NewLine +
+                " .NET VERSION : " + frameworkVersion + Environment.NewLine +
                 " CULTURE INFO : " + culture + Environment.NewLine +
                 " TIMEZONE : " + timeZone + Environment.NewLine +
                 " LOCALE : " + culture + Environment.NewLine;
