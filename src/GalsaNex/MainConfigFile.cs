@@ -190,7 +190,7 @@ namespace GalsaNex
             {
                 XmlNode nodeConfig = doc.DocumentElement;
                 string fontfamilyname = name + "FontFamily";
-                string fontsizetname = name + "FontSize";
+                string fontsizename = name + "FontSize";
                 string fontboldname = name + "FontBold";
                 string fontitalicname = name + "FontItalic";
                 //Family
@@ -202,7 +202,7 @@ namespace GalsaNex
                 // entries already written stay in the document.
                 nodeConfig.AppendChild(node);
                 //Size
-                XmlNode nodesize = doc.CreateNode(XmlNodeType.Element, fontsizetname, "");
+                XmlNode nodesize = doc.CreateNode(XmlNodeType.Element, fontsizename, "");
                 XmlNode innerNodesize = doc.CreateNode(XmlNodeType.Text, "", "");
                 // Float.ToString is culture-dependent too, so 12.5 may be saved as "12,5".
                 innerNodesize.Value = size.ToString();
